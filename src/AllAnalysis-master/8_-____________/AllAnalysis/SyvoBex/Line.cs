@@ -1,0 +1,271 @@
+using System;
+using System.Collections.Generic;
+
+namespace SyvoBex
+{
+    public class Line
+    {
+        public bool SL;
+
+        public bool EL;
+
+        public int Serial { get; set; }
+
+        public double XS { get; set; }
+
+        public double YS { get; set; }
+
+        public double XE { get; set; }
+
+        public double YE { get; set; }
+
+        public double r { get; set; }
+
+        public string POS { get; set; }
+
+        public int p { get; set; }
+
+        public double Ang { get; set; }
+
+        public string sym { get; set; }
+
+        public List<string> attribute { get; set; }
+
+        public Coord dc1 { get; set; }
+
+        public Coord dc2 { get; set; }
+
+        public Coord dq1 { get; set; }
+
+        public Coord dq2 { get; set; }
+
+        public Coord ds1 { get; set; }
+
+        public Coord ds2 { get; set; }
+
+        public int id { get; set; }
+
+        public int rout_chain { get; set; }
+
+        public int orig_surf { get; set; }
+
+        public int comp { get; set; }
+
+        public override string ToString()
+        {
+            return null;
+        }
+
+        public double Length
+        {
+            get
+            {
+                return 0.0;
+            }
+        }
+
+        public bool IsConnected(Line other, double tolerance = 0.005)
+        {
+            return true;
+        }
+
+        private (double DX, double DY) DirectionVector()
+        {
+            return (0.0, 0.0);
+        }
+
+        public bool IsOverlapping(Line other, double tolerance = 0.005)
+        {
+            return true;
+        }
+
+        public ((double X, double Y) S1, (double X, double Y) S2, (double X, double Y) E1, (double X, double Y) E2, double Length) FindClosestEndpoints(Line other)
+        {
+            double num = default(double);
+            double num2 = default(double);
+            double num3 = default(double);
+            double num4 = default(double);
+            double num5 = default(double);
+            double num6 = default(double);
+            double num7 = default(double);
+            double num8 = default(double);
+            double num9 = default(double);
+            double num10 = default(double);
+            double num11 = default(double);
+            double num12 = default(double);
+            double num13 = default(double);
+            double num14 = default(double);
+            double num15 = default(double);
+            double num16 = default(double);
+            double num17 = default(double);
+            double num18 = default(double);
+            double num19 = default(double);
+            double num20 = default(double);
+            double num21 = default(double);
+            num = XS;
+            num2 = YS;
+            num3 = XE;
+            num4 = YE;
+            num5 = other.XS;
+            num6 = other.YS;
+            num7 = other.XE;
+            num8 = other.YE;
+            num9 = Distance(num, num2, num5, num6);
+            num10 = Distance(num, num2, num7, num8);
+            num11 = Distance(num3, num4, num5, num6);
+            num12 = Distance(num3, num4, num7, num8);
+            num13 = num9;
+            num14 = num;
+            num15 = num2;
+            num16 = num5;
+            num17 = num6;
+            if (num10 < num13)
+            {
+                num13 = num10;
+                num14 = num;
+                num15 = num2;
+                num16 = num7;
+                num17 = num8;
+            }
+
+            if (num11 < num13)
+            {
+                num13 = num11;
+                num14 = num3;
+                num15 = num4;
+                num16 = num5;
+                num17 = num6;
+            }
+
+            if (num12 < num13)
+            {
+                num13 = num12;
+                num14 = num3;
+                num15 = num4;
+                num16 = num7;
+                num17 = num8;
+            }
+
+            if (num14 == num && num15 == num2)
+            {
+                num18 = num3;
+                num19 = num4;
+            }
+            else
+            {
+                num18 = num;
+                num19 = num2;
+            }
+
+            if (num16 == num5 && num17 == num6)
+            {
+                num20 = num7;
+                num21 = num8;
+            }
+            else
+            {
+                num20 = num5;
+                num21 = num6;
+            }
+
+            return ((num14, num15), (num16, num17), (num18, num19), (num20, num21), num13);
+        }
+
+        public ((double X, double Y) S1, (double X, double Y) E1, (double X, double Y) Center, double Length) FindClosestEndpoints(Arc arc)
+        {
+            double num = default(double);
+            double num2 = default(double);
+            double num3 = default(double);
+            double num4 = default(double);
+            double num5 = default(double);
+            double num6 = default(double);
+            double num7 = default(double);
+            double num8 = default(double);
+            double num9 = default(double);
+            double num10 = default(double);
+            double num11 = default(double);
+            double num12 = default(double);
+            num = XS;
+            num2 = YS;
+            num3 = XE;
+            num4 = YE;
+            num5 = arc.XS;
+            num6 = arc.YS;
+            num7 = arc.XE;
+            num8 = arc.YE;
+            num9 = Distance(num, num2, num5, num6);
+            num10 = Distance(num, num2, num7, num8);
+            num11 = Distance(num3, num4, num5, num6);
+            num12 = Distance(num3, num4, num7, num8);
+            double num13 = num9;
+            double num14 = num;
+            double num15 = num2;
+            double num16 = num5;
+            double num17 = num6;
+            if (num10 < num13)
+            {
+                num13 = num10;
+                num14 = num;
+                num15 = num2;
+                num16 = num7;
+                num17 = num8;
+            }
+
+            if (num11 < num13)
+            {
+                num13 = num11;
+                num14 = num3;
+                num15 = num4;
+                num16 = num5;
+                num17 = num6;
+            }
+
+            if (num12 < num13)
+            {
+                num13 = num12;
+                num14 = num3;
+                num15 = num4;
+                num16 = num7;
+                num17 = num8;
+            }
+
+            return ((num14, num15), (num16, num17), (arc.Cx, arc.Cy), num13);
+        }
+
+        private static double Distance(double x1, double y1, double x2, double y2)
+        {
+            return 0.0;
+        }
+
+        public (double MidX, double MidY) GetLineMidpoint()
+        {
+            double num = (XS + XE) / 2.0;
+            double num2 = (YS + YE) / 2.0;
+            return (MidX: num, MidY: num2);
+        }
+
+        public bool IsFootPointOnLineSegment(double xp, double yp, out double footLength)
+        {
+            GetLineMidpoint();
+            double num = XS;
+            double num2 = YS;
+            double num3 = XE;
+            double num4 = YE;
+            double num5 = (num4 - num2) / (num3 - num);
+            double num6 = (0.0 - num5) * num - num2;
+            double num7 = Math.Abs(num5 * num3 + num6) / Math.Sqrt(num5 * num5 + 1.0);
+            footLength = Distance(num, num2, num3, num4);
+            double num8 = (0.0 - num5) * xp - yp;
+            double num9 = num5 * xp + num8;
+            double num10 = Math.Abs(num9) / Math.Sqrt(num5 * num5 + 1.0);
+            double num11 = Math.Abs(num7 / Math.Sqrt(num5 * num5 + 1.0));
+            double num12 = Math.Abs(num5 * (0.0 - ((xp - num / Math.Sqrt(num5 * num5 + 1.0)) / num11)));
+            if (num10 < 5000.0 && num12 < footLength)
+            {
+                return true;
+            }
+
+            return false;
+        }
+    }
+}
