@@ -19,6 +19,7 @@ public static class CloseHole
         /// <summary>删除跳孔</summary>
         public static List<Hole2Slot> bt_start_Click(string job, string workStep)
         {
+            WorkStep = workStep;
             List<Hole2Slot> List_rels = new List<Hole2Slot>();
             double count = close_hole1(job); //删除跳孔
             if (count > 0)
@@ -30,7 +31,7 @@ public static class CloseHole
         }
         public static double bt_start(string job, string workStep)
         {
-
+            WorkStep = workStep;
             double CIsCount = 0;//跳孔的数量
             del_layer(job);//删除无用的branch
             CIsCount = close_hole1(job); //删除跳孔
@@ -48,13 +49,13 @@ public static class CloseHole
             General gl = new General();
             List<Matrix> al = gl.get_inner_layer(job, "positive");
             List<Matrix> ol = gl.get_out_layer(job, "positive");
-            if (al.Count == 0 || (!al.Exists(ok => ok.ROW.ToLower().Equals(DrlLayer.ToLower()))))
+            if (al.Count == 0 || (!al.Exists(ok => ok.row.ToLower().Equals(DrlLayer.ToLower()))))
             {
                 return 0;
             }
-            if (al.Exists(g => g.ROW.ToLower().Equals(NvLayer.ToLower())))
+            if (al.Exists(g => g.row.ToLower().Equals(NvLayer.ToLower())))
                 gen.COM_delete_layer(job, NvLayer);
-            if (al.Exists(g => g.ROW.ToLower().Equals(Nv_szLayer.ToLower())))
+            if (al.Exists(g => g.row.ToLower().Equals(Nv_szLayer.ToLower())))
                 gen.COM_delete_layer(job, Nv_szLayer);
             gen.createLayer(job, NvLayer, "document", "positive", "rout", DrlLayer.ToLower());//创建钻带层
             gen.createLayer(job, Nv_szLayer, "document", "positive", "rout", DrlLayer);//创建生长跳层
@@ -247,15 +248,15 @@ public static class CloseHole
             for (double leg_count = 0; leg_count < all_layers.Count; leg_count++)
             {
                 int panduan = 0;
-                if (all_layers[Convert.ToInt32(leg_count)].CONTEXT == "board")
+                if (all_layers[Convert.ToInt32(leg_count)].context == "board")
                 {
-                    bran[Convert.ToInt32(leg_count)] = all_layers[Convert.ToInt32(leg_count)].NAME;
+                    bran[Convert.ToInt32(leg_count)] = all_layers[Convert.ToInt32(leg_count)].name;
 
                     int myIndexArray = Array.FindIndex(bran, x => x != null && x.ToLower() == bran[Convert.ToInt32(leg_count)]);
                     gen.COM_get_work_layer(job);
                     string branName1 = gen.TEXT;
                     string type = "document";
-                    if (all_layers[Convert.ToInt32(leg_count)].TYPE == type || (bran[Convert.ToInt32(leg_count)] == branName1))
+                    if (all_layers[Convert.ToInt32(leg_count)].type == type || (bran[Convert.ToInt32(leg_count)] == branName1))
                     {
                         panduan = 1;
                     }
@@ -263,9 +264,9 @@ public static class CloseHole
                     {
                         if (myIndexArray != Convert.ToInt32(leg_count))
                         {
-                            if (all_layers[Convert.ToInt32(leg_count)].TYPE != "power_ground")
+                            if (all_layers[Convert.ToInt32(leg_count)].type != "power_ground")
                             {
-                                gen.COM_delete_layer(job, all_layers[myIndexArray].ROW.ToLower());
+                                gen.COM_delete_layer(job, all_layers[myIndexArray].row.ToLower());
                                 panduan = 1;
                             }
                         }
@@ -274,7 +275,7 @@ public static class CloseHole
                     {
 
                         gen.COM_affected_layer("no");
-                        gen.work_layer(all_layers[Convert.ToInt32(leg_count)].ROW.ToLower());
+                        gen.work_layer(all_layers[Convert.ToInt32(leg_count)].row.ToLower());
                         gen.COM_sel_layer_all();
                         gen.COM_filter_set("refselect", "yes");
                         gen.COM_filter_set("reference", "layers");
@@ -287,7 +288,7 @@ public static class CloseHole
                         gen.COM_filter_reset();
                         if (results < 1)
                         {
-                            gen.COM_delete_layer(job, all_layers[Convert.ToInt32(leg_count)].ROW.ToLower());
+                            gen.COM_delete_layer(job, all_layers[Convert.ToInt32(leg_count)].row.ToLower());
                         }
                     }
                 }

@@ -145,15 +145,11 @@ namespace SyvoBex
             double num4 = p1.Y - p2.Y;
             double num3 = p1.X - p2.X;
             double num7 = Math.Sqrt(num4 * num4 + num3 * num3);
-            double num6 = (num3 * (p1.Y + p2.Y) / 2.0) + (num4 * (p1.X + p2.X) / 2.0);
-            double num8 = (num3 * num7 * num3 * num7 / (2.0 * dRadius)) - (num3 + num4);
             double num12 = GetRightTriangleObliqueSide(dRadius, num7 / 2.0);
-            double num11 = num12 * (num3 * Math.Abs(num4) / num7);
-            double num10 = num12 * (num4 * Math.Abs(num3) / num7);
-            p[0].X = num11 + (num6 / num3);
-            p[0].Y = ((num3 / num4) * (p[0].X - (num6 / num3))) + (num8 + (num7 * num7 / (2.0 * num4)));
-            p[1].X = (0.0 - num11) + (num6 / num3);
-            p[1].Y = ((num3 / num4) * (p[1].X - (num6 / num3))) + (num8 + (num7 * num7 / (2.0 * num4)));
+            p[0].X = (p1.X + p2.X) / 2.0 + num12 * num4 / num7;
+            p[0].Y = (p1.Y + p2.Y) / 2.0 - num12 * num3 / num7;
+            p[1].X = (p1.X + p2.X) / 2.0 - num12 * num4 / num7;
+            p[1].Y = (p1.Y + p2.Y) / 2.0 + num12 * num3 / num7;
             return p;
         }
         /// <summary>

@@ -31,6 +31,7 @@ namespace SyvoBex
         public static string origJobSERVERADDR { get; set; }
         public static string SERVERACCOUNT { get; set; }
         public static string SERVERPASSWORD { get; set; }
+        public static string HrSERVERADDR { get; set; } = "192.168.1.16";   // hr_setting数据库服务器
 
         /// <summary>
         /// DES加密，返回Base64字符串

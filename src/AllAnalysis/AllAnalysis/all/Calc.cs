@@ -450,7 +450,7 @@ namespace SyvoBex
         public static string getUser()
 		{
 			MySqlConnection mySqlConnection = new MySqlConnection();
-			mySqlConnection.ConnectionString = "SERVER=192.168.1.16;DATABASE=hr_setting;UID=hr_setting;PWD=YOUR_PASSWORD;SslMode=none;";
+			mySqlConnection.ConnectionString = "SERVER=" + Constant.HrSERVERADDR + ";DATABASE=hr_setting;UID=hr_setting;PWD=YOUR_PASSWORD;SslMode=none;";
 			mySqlConnection.Open();
 			MySqlCommand selectCommand = new MySqlCommand
 			{
@@ -482,7 +482,7 @@ namespace SyvoBex
         public static void setUser(string user)
 		{
 			MySqlConnection mySqlConnection = new MySqlConnection();
-			mySqlConnection.ConnectionString = "SERVER=192.168.1.16;DATABASE=hr_setting;UID=hr_setting;PWD=YOUR_PASSWORD;SslMode=none;";
+			mySqlConnection.ConnectionString = "SERVER=" + Constant.HrSERVERADDR + ";DATABASE=hr_setting;UID=hr_setting;PWD=YOUR_PASSWORD;SslMode=none;";
 			mySqlConnection.Open();
 			MySqlCommand mySqlCommand = new MySqlCommand
 			{

@@ -53,30 +53,47 @@ namespace SyvoBex
 
         public override string ToString()
         {
-            return null;
+            return $"Line [Start: ({XS}, {YS}), End: ({XE}, {YE})]";
         }
 
         public double Length
         {
             get
             {
-                return 0.0;
+                return Distance(XS, YS, XE, YE);
             }
         }
 
         public bool IsConnected(Line other, double tolerance = 0.005)
         {
-            return true;
+            return Distance(XS, YS, other.XS, other.YS) <= tolerance || Distance(XS, YS, other.XE, other.YE) <= tolerance
+                || Distance(XE, YE, other.XS, other.YS) <= tolerance || Distance(XE, YE, other.XE, other.YE) <= tolerance;
         }
 
         private (double DX, double DY) DirectionVector()
         {
-            return (0.0, 0.0);
+            double length = Length;
+            if (length == 0.0)
+            {
+                return (0.0, 0.0);
+            }
+            return ((XE - XS) / length, (YE - YS) / length);
         }
 
         public bool IsOverlapping(Line other, double tolerance = 0.005)
         {
-            return true;
+            var (dx, dy) = DirectionVector();
+            // 另一条线的两端到本线(无限长)的距离
+            double d1 = Math.Abs((other.XS - XS) * dy - (other.YS - YS) * dx);
+            double d2 = Math.Abs((other.XE - XS) * dy - (other.YE - YS) * dx);
+            if (d1 > tolerance || d2 > tolerance)
+            {
+                return false;
+            }
+            // 两线段在本线上投影的重叠长度
+            double t1 = (other.XS - XS) * dx + (other.YS - YS) * dy;
+            double t2 = (other.XE - XS) * dx + (other.YE - YS) * dy;
+            return Math.Min(Length, Math.Max(t1, t2)) - Math.Max(0.0, Math.Min(t1, t2)) > tolerance;
         }
 
         public ((double X, double Y) S1, (double X, double Y) S2, (double X, double Y) E1, (double X, double Y) E2, double Length) FindClosestEndpoints(Line other)
@@ -234,7 +251,7 @@ namespace SyvoBex
 
         private static double Distance(double x1, double y1, double x2, double y2)
         {
-            return 0.0;
+            return Math.Sqrt((x2 - x1) * (x2 - x1) + (y2 - y1) * (y2 - y1));
         }
 
         public (double MidX, double MidY) GetLineMidpoint()

@@ -1,0 +1,6 @@
+namespace SyvoBex
+{
+    public class Hole2Slot
+    {
+    }
+}
