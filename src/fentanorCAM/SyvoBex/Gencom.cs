@@ -107,6 +107,15 @@ namespace SyvoBex
             return double.TryParse(v, out double d) ? d : 1;
         }
 
+        /// <summary>
+        /// 命令作用于当前料号：不是当前的先打开
+        /// </summary>
+        void OpenJob(string job)
+        {
+            if (job != curJob)
+                getFC(job);
+        }
+
         public void getFC(string job)
         {
             COM("open_job,job=" + job);
@@ -139,16 +148,19 @@ namespace SyvoBex
 
         public void createLayer(string job, string layer, string context, string polarity, string type, string insLayer)
         {
+            OpenJob(job);
             COM("create_layer,layer=" + layer + ",context=" + context + ",type=" + type + ",polarity=" + polarity + ",ins_layer=" + insLayer);
         }
 
         public void COM_delete_layer(string job, string layer)
         {
+            OpenJob(job);
             COM("delete_layer,layer=" + layer);
         }
 
         public void COM_copy_layer(string job, string srcStep, string srcLayer, string dstStep, string dstLayer, string mode, string invert, string offsetX, string offsetY, string rotation)
         {
+            OpenJob(job);
             COM("copy_layer,source_job=" + job + ",source_step=" + srcStep + ",source_layer=" + srcLayer + ",dest=layer_name,dest_step=" + dstStep + ",dest_layer=" + dstLayer + ",mode=" + mode + ",invert=" + invert + ",offset_x=" + offsetX + ",offset_y=" + offsetY + ",rotation=" + rotation);
         }
 
@@ -183,6 +195,7 @@ namespace SyvoBex
 
         public void COM_get_work_layer(string job)
         {
+            OpenJob(job);
             COM("get_work_layer");
         }
 

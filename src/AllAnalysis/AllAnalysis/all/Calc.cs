@@ -151,7 +151,7 @@ namespace SyvoBex
 			httpWebRequest.Method = "POST";
 			httpWebRequest.ContentType = "application/json";
 			httpWebRequest.ContentLength = (long)Encoding.UTF8.GetByteCount(body);
-			StreamWriter streamWriter = new StreamWriter(httpWebRequest.GetRequestStream(), Encoding.GetEncoding("UTF-8"));
+			StreamWriter streamWriter = new StreamWriter(httpWebRequest.GetRequestStream(), new UTF8Encoding(false));
 			streamWriter.Write(body);
 			streamWriter.Flush();
 			HttpWebResponse httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
@@ -309,7 +309,7 @@ namespace SyvoBex
             {
                 encodingName = "utf-8";
             }
-            return Encoding.GetEncoding(encodingName).GetBytes(s);
+            return Encoding.GetEncoding(encodingName).GetBytes(s + "\0");
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
