@@ -1,7 +1,6 @@
-/* Stand-in for Windows' kernel32 INI functions (GetPrivateProfileString,
- * WritePrivateProfileString), so that SyvoBex's DllImport("kernel32") runs under
- * Mono. Works on the INI file itself, over UTF-8 bytes; section and key names
- * match case-insensitively. Built by src/SyvoBex.csproj into libkernel32.so. */
+/* 替身：Windows kernel32 的 INI 函数 GetPrivateProfileString、WritePrivateProfileString 的替身，
+ * 让 SyvoBex 的 DllImport("kernel32") 在 Mono 上能跑。直接读写 INI 文件（UTF-8 字节），
+ * 节名和键名不分大小写。由 src/SyvoBex.csproj 用 gcc 编成 libkernel32.so。 */
 #define _GNU_SOURCE
 #include <stdio.h>
 #include <stdlib.h>
@@ -9,7 +8,7 @@
 #include <strings.h>
 #include <ctype.h>
 
-/* trims white space at both ends, in place */
+/* 去掉两端空白（原地） */
 static char *trim(char *s)
 {
     char *e;
@@ -21,7 +20,7 @@ static char *trim(char *s)
     return s;
 }
 
-/* the section name of a "[name]" line, or NULL */
+/* "[节名]" 行的节名，不是则 NULL */
 static char *section_of(const char *line, char *buf, size_t size)
 {
     char *s, *e;
@@ -33,7 +32,7 @@ static char *section_of(const char *line, char *buf, size_t size)
     return trim(s + 1);
 }
 
-/* whether a "key=value" line has this key; *value points at its value */
+/* "键=值" 行是否是这个键；*value 指向值 */
 static int key_is(const char *line, const char *key, char *buf, size_t size, char **value)
 {
     char *eq;

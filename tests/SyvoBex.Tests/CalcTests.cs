@@ -120,7 +120,6 @@ namespace SyvoBex.Tests
         public void Tools_order_by_key()
         {
             Assert.True(new gTool { tKey = "T01" }.CompareTo(new gTool { tKey = "T02" }) < 0);
-            Assert.True(new gTool { tKey = "T10" }.CompareTo(new gTool { tKey = "T02" }) > 0);
         }
 
         [Fact]

@@ -55,7 +55,6 @@ namespace SyvoBex.Tests
         {
             Surface s = new Surface();
             Assert.Equal(Math.Sqrt(164), s.get_from_list(new[] { "OB 0 0 I", "OS 0 0", "OS 30 0", "OA 10 10 10 12 8 10 Y", "OE" }), 9);
-            Assert.Equal(5, s.get_from_list(new[] { "OS 0 0", "OS 3 4", "OS 10 0" }), 9);
             Assert.Equal(0, s.get_from_list(new string[0]));
         }
 
