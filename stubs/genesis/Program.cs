@@ -92,8 +92,6 @@ namespace genesis
             switch (command)
             {
                 case "open_job":
-                    job = p["job"];
-                    break;
                 case "open_entity":
                     job = p["job"];
                     break;

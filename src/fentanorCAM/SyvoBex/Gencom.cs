@@ -100,6 +100,15 @@ namespace SyvoBex
             return f.Skip(skip).Select(a => a.Split('=')).ToDictionary(a => a[0], a => a.Length > 1 ? a[1] : "");
         }
 
+        /// <summary>
+        /// 层上第index个特征(从0数)的属性，没有该特征时为空
+        /// </summary>
+        Dictionary<string, string> Attributes(string job, string step, string layer, int index)
+        {
+            List<string> features = Features(job, step, layer);
+            return index < features.Count ? Attributes(features[index]) : new Dictionary<string, string>();
+        }
+
         static double AttrValue(Dictionary<string, string> a, string name)
         {
             if (!a.TryGetValue(name, out string v))
@@ -211,9 +220,8 @@ namespace SyvoBex
 
         public void COM_get_feat_index(string job, string step, string layer, string mode, int index)
         {
-            List<string> features = Features(job, step, layer);
             GROUP_ATTR_LIST = index;
-            attrs = index < features.Count ? Attributes(features[index]) : new Dictionary<string, string>();
+            attrs = Attributes(job, step, layer, index);
         }
 
         public void MatrixRead(string layer, int index)
@@ -223,8 +231,7 @@ namespace SyvoBex
 
         public void COM_get_attr_val_by_name(string job, string step, string layer, string mode, double index, string name)
         {
-            List<string> features = Features(job, step, layer);
-            FUNCTION_RETURN = index < features.Count ? AttrValue(Attributes(features[(int)index]), name) : 0;
+            FUNCTION_RETURN = AttrValue(Attributes(job, step, layer, (int)index), name);
         }
 
         public double COM_get_attribute_val(string none, string notNone, string group, string name)
