@@ -80,6 +80,22 @@ layer l3 board signal negative inner
         }
 
         [Fact]
+        public void A_rout_track_hole_with_both_drill_ends_is_kept()
+        {
+            string job = Job("rout_track", "layer drl board drill positive none\npad 10 10 r500 rout_track=1 drl_first=1 drl_last=1\nline 5 10 15 10 r500\n");
+            Assert.Empty(CloseHole.bt_start_Click(job, "pcs"));
+            Assert.Contains("pad 10 10 r500 rout_track=1 drl_first=1 drl_last=1", Read(job));
+        }
+
+        [Fact]
+        public void Bt_start_takes_a_board_layer_named_in_capitals()
+        {
+            string job = Job("capitals", board + "layer L4 board signal positive inner\npad 1 1 r100\n");
+            Assert.Equal(1, CloseHole.bt_start(job, "pcs"));
+            Assert.Contains("layer L4 board signal positive inner", Read(job));
+        }
+
+        [Fact]
         public void A_job_without_drill_layer_is_left_alone()
         {
             string job = Job("no_drl", "layer top board signal positive top\npad 10 10 r800\n");

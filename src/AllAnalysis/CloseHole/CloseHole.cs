@@ -125,7 +125,7 @@ public static class CloseHole
                 //判断是否孔
                 if ((gd1 > 0 && gd2 > 0) || gd3 > 0 || gd4 > 0)
                 {
-                    if ((gd3 == 0 && gd4 == 0 && gd1 > 0 && gd2 > 0) || gd3 > 0 || gd4 > 0 && (drl_first == 0 || drl_last == 0 || str_pad > 0))
+                    if ((gd3 == 0 && gd4 == 0 && gd1 > 0 && gd2 > 0) || ((gd3 > 0 || gd4 > 0) && (drl_first == 0 || drl_last == 0 || str_pad > 0)))
                     {
                         
                         gen.FEAT_TABLE[6, gen.HOLE_TABLE, -1] = leg_count + 1;
@@ -252,7 +252,7 @@ public static class CloseHole
                 {
                     bran[Convert.ToInt32(leg_count)] = all_layers[Convert.ToInt32(leg_count)].name;
 
-                    int myIndexArray = Array.FindIndex(bran, x => x != null && x.ToLower() == bran[Convert.ToInt32(leg_count)]);
+                    int myIndexArray = Array.FindIndex(bran, x => x != null && x.ToLower() == bran[Convert.ToInt32(leg_count)].ToLower());
                     gen.COM_get_work_layer(job);
                     string branName1 = gen.TEXT;
                     string type = "document";
