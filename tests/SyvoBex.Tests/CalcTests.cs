@@ -44,6 +44,10 @@ namespace SyvoBex.Tests
             Assert.Equal(11, yang);
             Assert.Equal(5, dan);
             Assert.Equal(new DateTime(2024, 4, 30), end);
+            Calc.changed_time(new DateTime(2024, 12, 10), ref week, ref yang, ref dan, ref end);
+            Assert.Equal(new DateTime(2025, 1, 31), end);
+            Calc.changed_time1(new DateTime(2024, 12, 10), ref week, ref yang, ref dan, ref end);
+            Assert.Equal(new DateTime(2025, 1, 31), end);
         }
 
         [Fact]
@@ -80,6 +84,9 @@ namespace SyvoBex.Tests
         public void ExecCMD_returns_the_program_output()
         {
             Assert.Equal("hi there\n\r", Calc.execCMD("/bin/echo", "hi there"));
+            Task<string> run = Task.Run(() => Calc.execCMD("/bin/sh", "-c \"head -c 100000 /dev/zero >&2; cat; echo done\""));
+            Assert.True(run.Wait(10000));
+            Assert.Equal("done\n\r", run.Result);
         }
 
         [Fact]
@@ -108,6 +115,7 @@ namespace SyvoBex.Tests
             {
                 Assert.Equal("got ?job=a1", Calc.GetData(url + "?job=a1", Encoding.UTF8));
                 Assert.Equal("名=钻孔", Calc.PostData(url, "名=钻孔", Encoding.Unicode));
+                Assert.Equal("名=钻孔", Calc.PostData(url, "名=钻孔", Encoding.UTF8));
                 Assert.Equal("{\"名\":\"钻孔\"}", Calc.HttpPost2(url, "{\"名\":\"钻孔\"}"));
             }
             finally
@@ -149,7 +157,12 @@ namespace SyvoBex.Tests
             {
                 Gateway g = new Gateway();
                 g.initCommand();
-                Assert.Equal(0, g.SendCmd("echo", "gateway ok"));
+                Task<int> send = Task.Run(() => g.SendCmd("echo", "gateway ok"));
+                Assert.True(send.Wait(10000));
+                Assert.Equal(0, send.Result);
+                Gateway flood = new Gateway();
+                flood.initCommand();
+                Assert.True(Task.Run(() => flood.SendCmd("head", "-c 100000 /dev/zero >&2")).Wait(10000));
                 Thread.Sleep(200);
             }
             finally

@@ -32,6 +32,8 @@ namespace SyvoBex
         public static string SERVERACCOUNT { get; set; }
         public static string SERVERPASSWORD { get; set; }
         public static string HrSERVERADDR { get; set; } = "192.168.1.16";   // hr_setting数据库服务器
+        public static string HrSERVERACCOUNT { get; set; } = "hr_setting";  // hr_setting数据库登录用户
+        public static string HrSERVERPASSWORD { get; set; } = "YOUR_PASSWORD";
 
         /// <summary>
         /// DES加密，返回Base64字符串

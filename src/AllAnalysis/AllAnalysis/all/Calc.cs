@@ -109,7 +109,7 @@ namespace SyvoBex
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string PostData(string url, string postData, Encoding encode)
 		{
-			byte[] bytes = Encoding.Unicode.GetBytes(postData);
+			byte[] bytes = encode.GetBytes(postData);
 			HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(url);
 			httpWebRequest.Method = "POST";
 			httpWebRequest.ContentType = "application/x-www-form-urlencoded";
@@ -127,7 +127,7 @@ namespace SyvoBex
 			DateTime d2 = d.AddDays((double)(7 - (int)d.DayOfWeek));
 			week = d.ToString("yyyy") + "年" + d.ToString(dateTime2.ToString("MM月dd日")) + " - " + d2.ToString(dateTime.ToString("MM月dd日"));
 			yangWeekOfYear = (int)Math.Ceiling((double)(val.Date - d).Days / 7.0) + 1;
-			danDayMon = new DateTime(val.Date.Year, val.Date.AddMonths(1).Month, 1).AddMonths(1).AddDays(-1.0);
+			danDayMon = new DateTime(val.Date.AddMonths(1).Year, val.Date.AddMonths(1).Month, 1).AddMonths(1).AddDays(-1.0);
 			danWeekOfYear = (int)Math.Ceiling((double)danDayMon.Day / 7.0);
 		}
 
@@ -140,7 +140,7 @@ namespace SyvoBex
 			DateTime d2 = d.AddDays((double)(7 - (int)d.DayOfWeek + 1));
 			week = d.ToString("yyyy") + "年" + d.ToString(dateTime2.ToString("MM月dd日")) + " - " + d2.ToString(dateTime.ToString("MM月dd日"));
 			yangWeekOfYear = (int)Math.Ceiling((double)(val.Date - d).Days / 7.0);
-			danDayMon = new DateTime(val.Date.Year, val.Date.AddMonths(1).Month, 1).AddMonths(1).AddDays(-1.0);
+			danDayMon = new DateTime(val.Date.AddMonths(1).Year, val.Date.AddMonths(1).Month, 1).AddMonths(1).AddDays(-1.0);
 			danWeekOfYear = (int)Math.Ceiling((double)danDayMon.Day / 7.0);
 		}
 
@@ -350,6 +350,8 @@ namespace SyvoBex
 			processStartInfo.CreateNoWindow = true;
 			processStartInfo.WorkingDirectory = Path.GetDirectoryName(command);
 			process.Start();
+			process.StandardInput.Close();
+			process.BeginErrorReadLine();
 			string text = "";
 			StreamReader standardOutput = process.StandardOutput;
 			bool flag = true;
@@ -450,7 +452,7 @@ namespace SyvoBex
         public static string getUser()
 		{
 			MySqlConnection mySqlConnection = new MySqlConnection();
-			mySqlConnection.ConnectionString = "SERVER=" + Constant.HrSERVERADDR + ";DATABASE=hr_setting;UID=hr_setting;PWD=YOUR_PASSWORD;SslMode=none;";
+			mySqlConnection.ConnectionString = "SERVER=" + Constant.HrSERVERADDR + ";DATABASE=hr_setting;UID=" + Constant.HrSERVERACCOUNT + ";PWD=" + Constant.HrSERVERPASSWORD + ";SslMode=Preferred;";
 			mySqlConnection.Open();
 			MySqlCommand selectCommand = new MySqlCommand
 			{
@@ -482,7 +484,7 @@ namespace SyvoBex
         public static void setUser(string user)
 		{
 			MySqlConnection mySqlConnection = new MySqlConnection();
-			mySqlConnection.ConnectionString = "SERVER=" + Constant.HrSERVERADDR + ";DATABASE=hr_setting;UID=hr_setting;PWD=YOUR_PASSWORD;SslMode=none;";
+			mySqlConnection.ConnectionString = "SERVER=" + Constant.HrSERVERADDR + ";DATABASE=hr_setting;UID=" + Constant.HrSERVERACCOUNT + ";PWD=" + Constant.HrSERVERPASSWORD + ";SslMode=Preferred;";
 			mySqlConnection.Open();
 			MySqlCommand mySqlCommand = new MySqlCommand
 			{

@@ -208,6 +208,7 @@ namespace SyvoBex
 			this.p.Start();
 			this.p.OutputDataReceived += this.sortProcess_OutputDataReceived;
 			this.p.BeginOutputReadLine();
+			this.p.BeginErrorReadLine();
 			this.cmdWriter = this.p.StandardInput;
 		}
 
@@ -229,7 +230,7 @@ namespace SyvoBex
 					this.cmdWriter.AutoFlush = true;
 					Thread.Sleep(64);
 				}
-				this.cmdWriter.WriteLine((string)null);
+				this.cmdWriter.WriteLine("exit");
 				Thread.Sleep(200);
 				Thread.Sleep(1000);
 				while (!this.p.HasExited)
