@@ -39,7 +39,7 @@ namespace SyvoBex.Example
             foreach (Coord h in holes)
                 Console.WriteLine("stamp hole: (" + h.x + ", " + h.y + ") r " + h.r);
             foreach (Arc a in tabs)
-                Console.WriteLine("tab end: (" + a.XS + ", " + a.YS + ") -> (" + a.XE + ", " + a.YE + ") centre (" + a.Cx + ", " + a.Cy + ")");
+                Console.WriteLine("tab end: (" + a.XS + ", " + a.YS + ") -> (" + a.XE + ", " + a.YE + ") centre (" + a.Cx + ", " + a.Cy + ")" + (a.IsClockwise ? " cw" : " ccw"));
 
             Console.WriteLine("surface minimum spacing: " + new Surface().get_from_list(new[] { "OB 0 0 I", "OS 0 0", "OS 3 4", "OS 10 0", "OE" }));
 

@@ -189,6 +189,7 @@ namespace SyvoBex
 				YS = y1,
 				XE = x3,
 				YE = y3,
+				IsClockwise = d < 0,
 				Cx = (s1 * (y2 - y3) + s2 * (y3 - y1) + s3 * (y1 - y2)) / d,
 				Cy = (s1 * (x3 - x2) + s2 * (x1 - x3) + s3 * (x2 - x1)) / d
 			};

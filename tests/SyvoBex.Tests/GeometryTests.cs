@@ -31,12 +31,21 @@ namespace SyvoBex.Tests
         }
 
         [Fact]
-        public void CircleInsect_on_one_vertical_meets_the_line_through_DRC()
+        public void CircleInsect_gives_the_points_on_both_circles()
         {
             List<Point> p = Geometry.CircleInsect(new Circle(0, 0, 100), new Circle(0, 50, 80));
             Assert.Equal(2, p.Count);
-            Near(60, 80, p[0]);
-            Near(100, 0, p[1]);
+            Near(-Math.Sqrt(6279), 61, p[0]);
+            Near(Math.Sqrt(6279), 61, p[1]);
+            Circle a = new Circle(10, 20, 5), b = new Circle(13, 24, 5);
+            p = Geometry.CircleInsect(a, b);
+            Assert.Equal(2, p.Count);
+            Assert.True(Geometry.distance(p[0], p[1]) > 8);
+            foreach (Point q in p)
+            {
+                Assert.Equal(5, Geometry.distance(q, new Point { X = a.X, Y = a.Y }), 6);
+                Assert.Equal(5, Geometry.distance(q, new Point { X = b.X, Y = b.Y }), 6);
+            }
         }
 
         [Fact]
@@ -56,6 +65,8 @@ namespace SyvoBex.Tests
             Surface s = new Surface();
             Assert.Equal(Math.Sqrt(164), s.get_from_list(new[] { "OB 0 0 I", "OS 0 0", "OS 30 0", "OA 10 10 10 12 8 10 Y", "OE" }), 9);
             Assert.Equal(0, s.get_from_list(new string[0]));
+            Assert.Equal(8 * Math.Sqrt(2) - 10, s.get_from_list(new[] { "OS 8 8", "OA 0 0 0 10 10 0 Y" }), 9);
+            Assert.Equal(Math.Sqrt(Math.Pow(99 + Math.Sqrt(0.5), 2) + 0.5), s.get_from_list(new[] { "OA 0 0 1 0 0 1 N", "OA 100 0 101 0 100 1 N" }), 9);
         }
 
         [Fact]
@@ -82,6 +93,19 @@ namespace SyvoBex.Tests
             Assert.True(a.IsOverlapping(new Line { XS = 15, YS = 0.001, XE = 5, YE = 0.001 }));
             Assert.False(a.IsOverlapping(new Line { XS = 10, YS = 0, XE = 20, YE = 0 }));
             Assert.False(a.IsOverlapping(new Line { XS = 0, YS = 1, XE = 10, YE = 1 }));
+        }
+
+        [Fact]
+        public void Foot_point_on_a_sloped_and_a_vertical_segment()
+        {
+            Line sloped = new Line { XS = 0, YS = 10, XE = 10, YE = 20 };
+            Assert.True(sloped.IsFootPointOnLineSegment(2, 18, out double length));
+            Assert.Equal(Math.Sqrt(200), length, 9);
+            Assert.False(sloped.IsFootPointOnLineSegment(20, 40, out length));
+            Assert.False(sloped.IsFootPointOnLineSegment(-10, 0, out length));
+            Line vertical = new Line { XS = 5, YS = 0, XE = 5, YE = 10 };
+            Assert.True(vertical.IsFootPointOnLineSegment(8, 4, out length));
+            Assert.False(vertical.IsFootPointOnLineSegment(8, 14, out length));
         }
     }
 }

@@ -39,6 +39,8 @@ namespace SyvoBex.Tests
             Near(47, 0, tabs[0].Cx, tabs[0].Cy);
             Near(53, 1, tabs[1].XS, tabs[1].YS);
             Near(53, 0, tabs[1].Cx, tabs[1].Cy);
+            Assert.False(tabs[0].IsClockwise);
+            Assert.True(tabs[1].IsClockwise);
         }
 
         [Fact]

@@ -36,7 +36,9 @@ namespace SyvoBex
             List<Point> rst = new List<Point>();
             if (Math.Abs(A.X - B.X) <= 0.00001)
             {
-                rst = DRC.get_a_circle_line_intersection_pointnew(A.X, A.Y, A.Radius, A.X, 200, 200, -200);
+                // 两圆心同X时公共弦是水平线 y = y0
+                double y0 = (A.Radius * A.Radius - B.Radius * B.Radius - A.Y * A.Y + B.Y * B.Y) / (2 * (B.Y - A.Y));
+                rst = DRC.get_a_circle_line_intersection_pointnew(A.X, A.Y, A.Radius, A.X, y0, A.X + 1, y0);
 
                 return rst;
             }
@@ -50,9 +52,10 @@ namespace SyvoBex
             {
                 k = -k;
             }
-            double k1 = kg / m;
-            double a = k1 - A.Radius;
-            double b = k1 + A.Radius;
+            // 公共弦 kl·x + km·y = kg 上A圆的点：cos(角 - k) = k1
+            double k1 = (kg - kl * A.X - km * A.Y) / m / A.Radius;
+            double a = k1;
+            double b = k1;
             if (a > 1)
             {
                 a = 1;
@@ -69,10 +72,10 @@ namespace SyvoBex
             {
                 b = -1;
             }
-            double a1 = Math.Acos(a) - k;
+            double a1 = k + Math.Acos(a);
                 rst.Add(new Point() { X = A.Radius * Math.Cos(a1) + A.X, Y = A.Radius * Math.Sin(a1) + A.Y });
             
-            double a2 = Math.Acos(b) - k;
+            double a2 = k - Math.Acos(b);
            
                 rst.Add(new Point() { X = A.Radius * Math.Cos(a2) + A.X, Y = A.Radius * Math.Sin(a2) + A.Y });
           

@@ -68,8 +68,18 @@ namespace SyvoBex
 
         public static Surface_Point ArcMidpoint(Surface_Arc arc)
         {
-            double midAngle = Math.Atan2(arc.Start.Y - arc.Center.Y, arc.Start.X - arc.Center.X) +
-                              Math.PI / 2;
+            double startAngle = Math.Atan2(arc.Start.Y - arc.Center.Y, arc.Start.X - arc.Center.X);
+            // 从起点沿弧的方向走到终点的扫角，起点终点重合为整圆
+            double sweep = Math.Atan2(arc.End.Y - arc.Center.Y, arc.End.X - arc.Center.X) - startAngle;
+            if (arc.IsClockwise)
+            {
+                sweep = -sweep;
+            }
+            if (sweep <= 0)
+            {
+                sweep += 2 * Math.PI;
+            }
+            double midAngle = startAngle + (arc.IsClockwise ? -sweep : sweep) / 2;
             double radius = Distance(arc.Center, arc.Start);
             return new Surface_Point(arc.Center.X + radius * Math.Cos(midAngle),
                                      arc.Center.Y + radius * Math.Sin(midAngle));
@@ -124,8 +134,8 @@ namespace SyvoBex
             {
                 for (int j = i + 1; j < arcs.Count; j++)
                 {
-                    double distanceToMidpointI = Distance(arcs[i].Start, ArcMidpoint(arcs[i]));
-                    double distanceToMidpointJ = Distance(arcs[j].Start, ArcMidpoint(arcs[j]));
+                    double distanceToMidpointI = Distance(arcs[j].Start, ArcMidpoint(arcs[i]));
+                    double distanceToMidpointJ = Distance(arcs[i].Start, ArcMidpoint(arcs[j]));
 
                     double distance = Math.Min(distanceToMidpointI, distanceToMidpointJ);
                     if (distance < minDistance)

@@ -13,5 +13,7 @@ namespace SyvoBex
         public double Cx { get; set; }
 
         public double Cy { get; set; }
+
+        public bool IsClockwise { get; set; }
     }
 }

@@ -268,16 +268,18 @@ namespace SyvoBex
             double num2 = YS;
             double num3 = XE;
             double num4 = YE;
-            double num5 = (num4 - num2) / (num3 - num);
-            double num6 = (0.0 - num5) * num - num2;
-            double num7 = Math.Abs(num5 * num3 + num6) / Math.Sqrt(num5 * num5 + 1.0);
+            // 线的方向角(竖线也成立)，线方程 x·sin - y·cos + num6 = 0
+            double num5 = Math.Atan2(num4 - num2, num3 - num);
+            double num6 = num2 * Math.Cos(num5) - num * Math.Sin(num5);
+            double num7 = Math.Cos(num5);
             footLength = Distance(num, num2, num3, num4);
-            double num8 = (0.0 - num5) * xp - yp;
-            double num9 = num5 * xp + num8;
-            double num10 = Math.Abs(num9) / Math.Sqrt(num5 * num5 + 1.0);
-            double num11 = Math.Abs(num7 / Math.Sqrt(num5 * num5 + 1.0));
-            double num12 = Math.Abs(num5 * (0.0 - ((xp - num / Math.Sqrt(num5 * num5 + 1.0)) / num11)));
-            if (num10 < 5000.0 && num12 < footLength)
+            double num8 = num6 - yp * num7;
+            double num9 = Math.Sin(num5) * xp + num8;
+            double num10 = Math.Abs(num9);
+            double num11 = (yp - num2) * Math.Sin(num5);
+            // 垂足到起点沿线的距离
+            double num12 = (xp - num) * num7 + num11;
+            if (num10 < 5000.0 && num12 >= 0.0 && num12 <= footLength)
             {
                 return true;
             }
