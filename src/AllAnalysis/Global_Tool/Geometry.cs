@@ -55,7 +55,6 @@ namespace SyvoBex
             // 公共弦 kl·x + km·y = kg 上A圆的点：cos(角 - k) = k1
             double k1 = (kg - kl * A.X - km * A.Y) / m / A.Radius;
             double a = k1;
-            double b = k1;
             if (a > 1)
             {
                 a = 1;
@@ -64,18 +63,10 @@ namespace SyvoBex
             {
                 a = -1;
             }
-             if (b > 1)
-            {
-                b = 1;
-            }
-            else if (b < -1)
-            {
-                b = -1;
-            }
             double a1 = k + Math.Acos(a);
                 rst.Add(new Point() { X = A.Radius * Math.Cos(a1) + A.X, Y = A.Radius * Math.Sin(a1) + A.Y });
             
-            double a2 = k - Math.Acos(b);
+            double a2 = k - Math.Acos(a);
            
                 rst.Add(new Point() { X = A.Radius * Math.Cos(a2) + A.X, Y = A.Radius * Math.Sin(a2) + A.Y });
           
