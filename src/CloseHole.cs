@@ -43,8 +43,7 @@ public static class CloseHole
         {
             double vOriginalCount = 0;//跳孔的数量
             double ga;
-            double gb;
-            double gipcb1, gipcb2, gipcb3, gipcb4;
+            double drill, plated, rout_track, checkoff;
 
             General gl = new General();
             List<Matrix> al = gl.get_inner_layer(job, "positive");
@@ -93,22 +92,18 @@ public static class CloseHole
                 gen.COM_get_feat_index(job, WorkStep, DrlLayer, "e", leg_count);
                 ga = gen.GROUP_ATTR_LIST;
                 gen.COM_get_attr_val_by_name(job, WorkStep, DrlLayer, "e", ga, "drill");
-                gipcb1 = gen.FUNCTION_RETURN;
+                drill = gen.FUNCTION_RETURN;
                 gen.COM_get_attr_val_by_name(job, WorkStep, DrlLayer, "e", ga, "plated");
-                gipcb2 = gen.FUNCTION_RETURN;
+                plated = gen.FUNCTION_RETURN;
                 gen.COM_get_attr_val_by_name(job, WorkStep, DrlLayer, "e", ga, "rout_track");
-                gipcb3 = gen.FUNCTION_RETURN;
+                rout_track = gen.FUNCTION_RETURN;
                 gen.COM_get_attr_val_by_name(job, WorkStep, DrlLayer, "e", ga, "checkoff");
-                gipcb4 = gen.FUNCTION_RETURN;
+                checkoff = gen.FUNCTION_RETURN;
                 gen.MatrixRead(DrlLayer, leg_count);
                 string att_none = "none"; string att_notnone = "not none";
                 double drl_first = gen.COM_get_attribute_val(att_none, att_notnone, "drill", "drl_first");
                 double drl_last = gen.COM_get_attribute_val(att_none, att_notnone, "drill", "drl_last");
                 double str_pad = gen.COM_get_attribute_val(att_none, att_notnone, "drill", "str_pad");
-                double gd1 = gipcb1;
-                double gd2 = gipcb2;
-                double gd3 = gipcb3;
-                double gd4 = gipcb4;
 
 
                 //过滤
@@ -119,13 +114,13 @@ public static class CloseHole
                     drl_filter(NvLayer.ToLower(), "out", "");
                     drl_filter(Nv_szLayer.ToLower(), "out", "");
                     check_list_outfile(DrlLayer.ToLower());
-                    check_list_outfile2("drl_nv");
-                    check_list_outfile2("drl_szHole");
+                    check_list_outfile2(NvLayer);
+                    check_list_outfile2(Nv_szLayer);
                 }
                 //判断是否孔
-                if ((gd1 > 0 && gd2 > 0) || gd3 > 0 || gd4 > 0)
+                if ((drill > 0 && plated > 0) || rout_track > 0 || checkoff > 0)
                 {
-                    if ((gd3 == 0 && gd4 == 0 && gd1 > 0 && gd2 > 0) || ((gd3 > 0 || gd4 > 0) && (drl_first == 0 || drl_last == 0 || str_pad > 0)))
+                    if ((rout_track == 0 && checkoff == 0 && drill > 0 && plated > 0) || ((rout_track > 0 || checkoff > 0) && (drl_first == 0 || drl_last == 0 || str_pad > 0)))
                     {
                         
                         gen.FEAT_TABLE[6, gen.HOLE_TABLE, -1] = leg_count + 1;
@@ -203,10 +198,10 @@ public static class CloseHole
                 gen.COM_get_feat_index(job, WorkStep, NvLayer, "e", leg_count);
                 ga = gen.GROUP_ATTR_LIST;
                 gen.COM_get_attr_val_by_name(job, WorkStep, NvLayer, "e", ga, "drill");
-                double value_1000 = gen.COM_get_attribute_val(show_1, show_2, "drill", "drl_first");
-                double value_1004 = gen.COM_get_attribute_val(show_1, show_2, "drill", "drl_last");
-                double value_1008 = gen.COM_get_attribute_val(show_1, show_2, "drill", "str_pad");
-                if (value_1000 == 0 || value_1004 == 0 || value_1008 > 0)
+                double drl_first = gen.COM_get_attribute_val(show_1, show_2, "drill", "drl_first");
+                double drl_last = gen.COM_get_attribute_val(show_1, show_2, "drill", "drl_last");
+                double str_pad = gen.COM_get_attribute_val(show_1, show_2, "drill", "str_pad");
+                if (drl_first == 0 || drl_last == 0 || str_pad > 0)
                 {
                     gen.FEAT_TABLE[6, gen.HOLE_TABLE, leg_count] = leg_count + 1;
                     double get_count = gen.SelectFeature(ref inet, NvLayer, gen.FEAT_TABLE[6, gen.HOLE_TABLE, leg_count]);
@@ -234,8 +229,8 @@ public static class CloseHole
             drl_filter(NvLayer.ToLower(), "out", "");
             drl_filter(Nv_szLayer.ToLower(), "out", "");
             check_list_outfile(DrlLayer.ToLower());
-            check_list_outfile2("drl_nv");
-            check_list_outfile2("drl_szHole");
+            check_list_outfile2(NvLayer);
+            check_list_outfile2(Nv_szLayer);
             return vOriginalCount;
         }
 
@@ -245,26 +240,26 @@ public static class CloseHole
         {
             List<Matrix> all_layers = gen.get_matrix(job);
             string[] bran = new string[all_layers.Count];
-            for (double leg_count = 0; leg_count < all_layers.Count; leg_count++)
+            for (int leg_count = 0; leg_count < all_layers.Count; leg_count++)
             {
                 int panduan = 0;
-                if (all_layers[Convert.ToInt32(leg_count)].context == "board")
+                if (all_layers[leg_count].context == "board")
                 {
-                    bran[Convert.ToInt32(leg_count)] = all_layers[Convert.ToInt32(leg_count)].name;
+                    bran[leg_count] = all_layers[leg_count].name;
 
-                    int myIndexArray = Array.FindIndex(bran, x => x != null && x.ToLower() == bran[Convert.ToInt32(leg_count)].ToLower());
+                    int myIndexArray = Array.FindIndex(bran, x => x != null && x.ToLower() == bran[leg_count].ToLower());
                     gen.COM_get_work_layer(job);
                     string branName1 = gen.TEXT;
                     string type = "document";
-                    if (all_layers[Convert.ToInt32(leg_count)].type == type || (bran[Convert.ToInt32(leg_count)] == branName1))
+                    if (all_layers[leg_count].type == type || (bran[leg_count] == branName1))
                     {
                         panduan = 1;
                     }
                     else
                     {
-                        if (myIndexArray != Convert.ToInt32(leg_count))
+                        if (myIndexArray != leg_count)
                         {
-                            if (all_layers[Convert.ToInt32(leg_count)].type != "power_ground")
+                            if (all_layers[leg_count].type != "power_ground")
                             {
                                 gen.COM_delete_layer(job, all_layers[myIndexArray].row.ToLower());
                                 panduan = 1;
@@ -275,11 +270,11 @@ public static class CloseHole
                     {
 
                         gen.COM_affected_layer("no");
-                        gen.work_layer(all_layers[Convert.ToInt32(leg_count)].row.ToLower());
+                        gen.work_layer(all_layers[leg_count].row.ToLower());
                         gen.COM_sel_layer_all();
                         gen.COM_filter_set("refselect", "yes");
                         gen.COM_filter_set("reference", "layers");
-                        gen.COM_filter_set("refname", "drl");
+                        gen.COM_filter_set("refname", DrlLayer);
                         gen.COM_filter_set("include", "net");
                         gen.COM_filter_set("exclude", "none");
                         gen.COM_filter_set("bylayer", "no");
@@ -288,7 +283,7 @@ public static class CloseHole
                         gen.COM_filter_reset();
                         if (results < 1)
                         {
-                            gen.COM_delete_layer(job, all_layers[Convert.ToInt32(leg_count)].row.ToLower());
+                            gen.COM_delete_layer(job, all_layers[leg_count].row.ToLower());
                         }
                     }
                 }
