@@ -5,7 +5,6 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
-using Microsoft.VisualBasic.CompilerServices;
 
 namespace SyvoBex
 {
@@ -163,8 +162,7 @@ namespace SyvoBex
         public int SendCmd(string cmd, string args = "")
 		{
 			int result;
-			bool flag = Operators.CompareString(cmd, "clear", false) == 0;
-			if (flag)
+			if (cmd == "clear")
 			{
 				this.ExcuteDosCommand(null);
 				result = 0;
@@ -220,8 +218,7 @@ namespace SyvoBex
 				this.cmdWriter.AutoFlush = true;
 				Thread.Sleep(64);
 			}
-			bool flag = cmd != null;
-			if (flag)
+			if (cmd != null)
 			{
 				this._geteway = cmd;
 				this.cmdWriter.WriteLine(this._geteway);

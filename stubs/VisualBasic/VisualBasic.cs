@@ -30,16 +30,4 @@ namespace Microsoft.VisualBasic.CompilerServices
             return Value == null ? null : Value.ToString();
         }
     }
-
-    public static class Operators
-    {
-        /// <summary>
-        /// 比较两个字符串，null 当作 ""；TextCompare 时不分大小写
-        /// </summary>
-        public static int CompareString(string Left, string Right, bool TextCompare)
-        {
-            int r = TextCompare ? string.Compare(Left ?? "", Right ?? "", StringComparison.CurrentCultureIgnoreCase) : string.CompareOrdinal(Left ?? "", Right ?? "");
-            return Math.Sign(r);
-        }
-    }
 }
