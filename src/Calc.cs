@@ -15,7 +15,6 @@ using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using MySql.Data.MySqlClient;
 using System.Threading;
-using static SyvoBex.Calc;
 
 namespace SyvoBex
 {
@@ -95,7 +94,7 @@ namespace SyvoBex
 			{
 				HttpWebResponse httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
 				StreamReader streamReader = new StreamReader(httpWebResponse.GetResponseStream(), encode);
-				str = streamReader.ReadToEnd().ToString();
+				str = streamReader.ReadToEnd();
 				streamReader.Close();
 				httpWebResponse.Close();
 			}
@@ -121,27 +120,27 @@ namespace SyvoBex
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void changed_time1(DateTime val, ref string week, ref int yangWeekOfYear, ref int danWeekOfYear, ref DateTime danDayMon)
 		{
-			DateTime dateTime = val.Date.AddDays((double)(-(double)val.Date.DayOfWeek));
+			DateTime dateTime = val.Date.AddDays(-(int)val.Date.DayOfWeek);
 			DateTime dateTime2 = val.Date.AddMonths(1 - val.Date.Month);
 			DateTime d = new DateTime(val.Date.Year, 1, 1);
-			DateTime d2 = d.AddDays((double)(7 - (int)d.DayOfWeek));
+			DateTime d2 = d.AddDays(7 - (int)d.DayOfWeek);
 			week = d.ToString("yyyy") + "年" + d.ToString(dateTime2.ToString("MM月dd日")) + " - " + d2.ToString(dateTime.ToString("MM月dd日"));
-			yangWeekOfYear = (int)Math.Ceiling((double)(val.Date - d).Days / 7.0) + 1;
+			yangWeekOfYear = (int)Math.Ceiling((val.Date - d).Days / 7.0) + 1;
 			danDayMon = new DateTime(val.Date.AddMonths(1).Year, val.Date.AddMonths(1).Month, 1).AddMonths(1).AddDays(-1.0);
-			danWeekOfYear = (int)Math.Ceiling((double)danDayMon.Day / 7.0);
+			danWeekOfYear = (int)Math.Ceiling(danDayMon.Day / 7.0);
 		}
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void changed_time(DateTime val, ref string week, ref int yangWeekOfYear, ref int danWeekOfYear, ref DateTime danDayMon)
 		{
-			DateTime dateTime = val.Date.AddDays((double)(-(double)val.Date.DayOfWeek));
+			DateTime dateTime = val.Date.AddDays(-(int)val.Date.DayOfWeek);
 			DateTime dateTime2 = val.Date.AddMonths(1 - val.Date.Month);
 			DateTime d = new DateTime(val.Date.Year, 1, 1);
-			DateTime d2 = d.AddDays((double)(7 - (int)d.DayOfWeek + 1));
+			DateTime d2 = d.AddDays(7 - (int)d.DayOfWeek + 1);
 			week = d.ToString("yyyy") + "年" + d.ToString(dateTime2.ToString("MM月dd日")) + " - " + d2.ToString(dateTime.ToString("MM月dd日"));
-			yangWeekOfYear = (int)Math.Ceiling((double)(val.Date - d).Days / 7.0);
+			yangWeekOfYear = (int)Math.Ceiling((val.Date - d).Days / 7.0);
 			danDayMon = new DateTime(val.Date.AddMonths(1).Year, val.Date.AddMonths(1).Month, 1).AddMonths(1).AddDays(-1.0);
-			danWeekOfYear = (int)Math.Ceiling((double)danDayMon.Day / 7.0);
+			danWeekOfYear = (int)Math.Ceiling(danDayMon.Day / 7.0);
 		}
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -150,16 +149,14 @@ namespace SyvoBex
 			HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(url);
 			httpWebRequest.Method = "POST";
 			httpWebRequest.ContentType = "application/json";
-			httpWebRequest.ContentLength = (long)Encoding.UTF8.GetByteCount(body);
+			httpWebRequest.ContentLength = Encoding.UTF8.GetByteCount(body);
 			StreamWriter streamWriter = new StreamWriter(httpWebRequest.GetRequestStream(), new UTF8Encoding(false));
 			streamWriter.Write(body);
 			streamWriter.Flush();
 			HttpWebResponse httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
 			Stream responseStream = httpWebResponse.GetResponseStream();
-			Encoding encoding = Encoding.GetEncoding("UTF-8");
-			StreamReader streamReader = new StreamReader(responseStream, encoding);
+			StreamReader streamReader = new StreamReader(responseStream, Encoding.UTF8);
 			string result = streamReader.ReadToEnd();
-			string contentEncoding = httpWebResponse.ContentEncoding;
 			streamReader.Close();
 			responseStream.Close();
 			return result;
@@ -466,9 +463,8 @@ namespace SyvoBex
 			mySqlDataAdapter.SelectCommand = selectCommand;
 			DataSet dataSet = new DataSet();
 			mySqlDataAdapter.Fill(dataSet, "addr");
-			bool flag = dataSet.Tables["addr"].Rows.Count > 0;
 			string result;
-			if (flag)
+			if (dataSet.Tables["addr"].Rows.Count > 0)
 			{
 				result = Conversions.ToString(dataSet.Tables["addr"].Rows[0][0]);
 			}
