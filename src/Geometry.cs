@@ -52,9 +52,8 @@ namespace SyvoBex
             {
                 k = -k;
             }
-            // 公共弦 kl·x + km·y = kg 上A圆的点：cos(角 - k) = k1
-            double k1 = (kg - kl * A.X - km * A.Y) / m / A.Radius;
-            double a = k1;
+            // 公共弦 kl·x + km·y = kg 上A圆的点：cos(角 - k) = a
+            double a = (kg - kl * A.X - km * A.Y) / m / A.Radius;
             if (a > 1)
             {
                 a = 1;
@@ -90,16 +89,15 @@ namespace SyvoBex
         /// </summary>
         public static Point GetSlotAddPoint(Point a, Point b, double len)
         {
-            Point row2 = new Point() { X = b.X, Y = b.Y };
             double k = Math.Sqrt((a.X - b.X) * (a.X - b.X) + (a.Y - b.Y) * (a.Y - b.Y));
-            double num7 = 0;
-            double num6 = 0;
+            double dx = 0;
+            double dy = 0;
             if (k != 0)
             {
-                num6 = (a.X - row2.X) / k * -len;
-                num7 = (a.Y - row2.Y) / k * -len;
+                dx = (a.X - b.X) / k * -len;
+                dy = (a.Y - b.Y) / k * -len;
             }
-            return new Point() { X = num6 + b.X, Y = num7 + b.Y };
+            return new Point() { X = dx + b.X, Y = dy + b.Y };
         }
 
         public static Point[] GetPointChange(Point a, Point b, double len)
@@ -136,14 +134,14 @@ namespace SyvoBex
         {
           
             Point[] p = new Point[2];
-            double num4 = p1.Y - p2.Y;
-            double num3 = p1.X - p2.X;
-            double num7 = Math.Sqrt(num4 * num4 + num3 * num3);
-            double num12 = GetRightTriangleObliqueSide(dRadius, num7 / 2.0);
-            p[0].X = (p1.X + p2.X) / 2.0 + num12 * num4 / num7;
-            p[0].Y = (p1.Y + p2.Y) / 2.0 - num12 * num3 / num7;
-            p[1].X = (p1.X + p2.X) / 2.0 - num12 * num4 / num7;
-            p[1].Y = (p1.Y + p2.Y) / 2.0 + num12 * num3 / num7;
+            double dy = p1.Y - p2.Y;
+            double dx = p1.X - p2.X;
+            double chord = Math.Sqrt(dy * dy + dx * dx);
+            double height = GetRightTriangleObliqueSide(dRadius, chord / 2.0);
+            p[0].X = (p1.X + p2.X) / 2.0 + height * dy / chord;
+            p[0].Y = (p1.Y + p2.Y) / 2.0 - height * dx / chord;
+            p[1].X = (p1.X + p2.X) / 2.0 - height * dy / chord;
+            p[1].Y = (p1.Y + p2.Y) / 2.0 + height * dx / chord;
             return p;
         }
         /// <summary>
@@ -162,14 +160,14 @@ namespace SyvoBex
             Point rst = new Point();
             rst.X = a.X;
             rst.Y = a.Y;
-            double num3 = 0;
+            double maxDistanceSqr = 0;
             foreach(Point p in b)
             {
-                if(distance_sqr(a, p) > num3)
+                if(distance_sqr(a, p) > maxDistanceSqr)
                 {
                     rst.X = p.X;
                     rst.Y = p.Y;
-                    num3 = distance_sqr(a, p);
+                    maxDistanceSqr = distance_sqr(a, p);
                 }
             }
             return rst;
