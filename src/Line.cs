@@ -263,23 +263,16 @@ namespace SyvoBex
 
         public bool IsFootPointOnLineSegment(double xp, double yp, out double footLength)
         {
-            GetLineMidpoint();
-            double num = XS;
-            double num2 = YS;
-            double num3 = XE;
-            double num4 = YE;
-            // 线的方向角(竖线也成立)，线方程 x·sin - y·cos + num6 = 0
-            double num5 = Math.Atan2(num4 - num2, num3 - num);
-            double num6 = num2 * Math.Cos(num5) - num * Math.Sin(num5);
-            double num7 = Math.Cos(num5);
-            footLength = Distance(num, num2, num3, num4);
-            double num8 = num6 - yp * num7;
-            double num9 = Math.Sin(num5) * xp + num8;
-            double num10 = Math.Abs(num9);
-            double num11 = (yp - num2) * Math.Sin(num5);
+            // 线的方向角(竖线也成立)，线方程 x·sin - y·cos + c = 0
+            double angle = Math.Atan2(YE - YS, XE - XS);
+            double cos = Math.Cos(angle);
+            double sin = Math.Sin(angle);
+            double c = YS * cos - XS * sin;
+            footLength = Distance(XS, YS, XE, YE);
+            double distanceToLine = Math.Abs(sin * xp + (c - yp * cos));
             // 垂足到起点沿线的距离
-            double num12 = (xp - num) * num7 + num11;
-            if (num10 < 5000.0 && num12 >= 0.0 && num12 <= footLength)
+            double alongLine = (xp - XS) * cos + (yp - YS) * sin;
+            if (distanceToLine < 5000.0 && alongLine >= 0.0 && alongLine <= footLength)
             {
                 return true;
             }
