@@ -32,11 +32,6 @@ namespace SyvoBex
         [DllImport("kernel32", EntryPoint = "GetPrivateProfileString")]
         public static extern int GetPrivateProfileString(byte[] section, byte[] key, byte[] def, byte[] retVal, int size, string filePath);
 
-        static Calc()
-        {
-            INCH = 25.4;
-        }
-
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static double get_all_arr(double[] arr)
         {
@@ -510,6 +505,6 @@ namespace SyvoBex
             return Microsoft.VisualBasic.Information.IsNumeric(str);
         }
 
-        public static double INCH;
+        public static double INCH = 25.4;
     }
 }

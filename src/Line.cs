@@ -256,9 +256,7 @@ namespace SyvoBex
 
         public (double MidX, double MidY) GetLineMidpoint()
         {
-            double num = (XS + XE) / 2.0;
-            double num2 = (YS + YE) / 2.0;
-            return (MidX: num, MidY: num2);
+            return (MidX: (XS + XE) / 2.0, MidY: (YS + YE) / 2.0);
         }
 
         public bool IsFootPointOnLineSegment(double xp, double yp, out double footLength)
