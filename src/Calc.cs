@@ -440,11 +440,19 @@ namespace SyvoBex
 			return Encoding.UTF8.GetString(cryptoTransform.TransformFinalBlock(array, 0, array.Length));
 		}
 
+        /// <summary>
+        /// hr_setting数据库的连接串
+        /// </summary>
+        private static string HrConnectionString
+        {
+            get { return "SERVER=" + Constant.HrSERVERADDR + ";DATABASE=hr_setting;UID=" + Constant.HrSERVERACCOUNT + ";PWD=" + Constant.HrSERVERPASSWORD + ";SslMode=Preferred;"; }
+        }
+
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string getUser()
 		{
 			MySqlConnection mySqlConnection = new MySqlConnection();
-			mySqlConnection.ConnectionString = "SERVER=" + Constant.HrSERVERADDR + ";DATABASE=hr_setting;UID=" + Constant.HrSERVERACCOUNT + ";PWD=" + Constant.HrSERVERPASSWORD + ";SslMode=Preferred;";
+			mySqlConnection.ConnectionString = HrConnectionString;
 			mySqlConnection.Open();
 			MySqlCommand selectCommand = new MySqlCommand
 			{
@@ -475,7 +483,7 @@ namespace SyvoBex
         public static void setUser(string user)
 		{
 			MySqlConnection mySqlConnection = new MySqlConnection();
-			mySqlConnection.ConnectionString = "SERVER=" + Constant.HrSERVERADDR + ";DATABASE=hr_setting;UID=" + Constant.HrSERVERACCOUNT + ";PWD=" + Constant.HrSERVERPASSWORD + ";SslMode=Preferred;";
+			mySqlConnection.ConnectionString = HrConnectionString;
 			mySqlConnection.Open();
 			MySqlCommand mySqlCommand = new MySqlCommand
 			{
